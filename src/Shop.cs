@@ -72,8 +72,6 @@ namespace nightofthefred
 
         public Shop()
         {
-            //Create Game1's class for the weapons to work
-            game1 = new Game1();
         }
         /// <summary>
         /// Runs one frame of shop input. Order matters: the category string is refreshed first,

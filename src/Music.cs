@@ -1,0 +1,9 @@
+using Microsoft.Xna.Framework.Audio;
+
+namespace nightofthefred
+{
+    class Music
+    {
+        public SoundEffectInstance Song1Instance, Song2Instance;
+    }
+}

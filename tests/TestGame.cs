@@ -57,6 +57,12 @@ namespace nightofthefred.Tests
             return typeof(Game1).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
         }
 
+        /// <summary>Whether the game has called Exit.</summary>
+        public bool Exited
+        {
+            get { return (bool)typeof(Game).GetField("_shouldExit", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(this); }
+        }
+
         public int State
         {
             get { return Get<int>("gameState"); }

@@ -19,6 +19,15 @@ namespace nightofthefred
         GamePadState[] pads = new GamePadState[4];
         GamePadState[] lastPads = new GamePadState[4];
 
+        // Set by every drawn frame; the loading steps wait for it.
+        bool loadingShown;
+
+        protected override bool BeginDraw()
+        {
+            loadingShown = true;
+            return base.BeginDraw();
+        }
+
         protected override void Update(GameTime gameTime)
         {
             KeyboardState keys = Keyboard.GetState();
@@ -47,11 +56,12 @@ namespace nightofthefred
 
             if (waitLoad > 0)
             {
-                // The first two frames show the loading screen while Draw picks its message
-                // (waitLoad below 3); then one loading step a frame, so each percentage shows.
-                waitLoad++;
-                if (waitLoad > 3)
+                // One loading step a drawn frame, so Draw shows each percentage, and picks its
+                // message on the frames while waitLoad is below 3.
+                if (loadingShown)
                 {
+                    loadingShown = false;
+                    waitLoad++;
                     if (!NewText)
                     {
                         Load();
@@ -281,10 +291,13 @@ namespace nightofthefred
             if (betweenWave)
             {
                 waveTimer++;
-                // Draw shows "Press A begin" once the 15 second countdown is past.
+                // Draw shows "Press A begin" once the 15 second countdown is past. The timer
+                // starts again from 0, where Draw's countdown is still transparent: in Mode48
+                // Draw keeps drawing it through the round.
                 if (15 - waveTimer / 60 < 0 && Pressed(Input.Buttons.A))
                 {
                     betweenWave = false;
+                    waveTimer = 0;
                 }
             }
             else if (Mode48)

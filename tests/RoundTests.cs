@@ -22,6 +22,7 @@ namespace nightofthefred.Tests
                 game.Hold(960);
                 game.Press(Buttons.A);
                 Assert.False(game.Get<bool>("betweenWave"));
+                Assert.Equal(0, game.Get<int>("waveTimer"));
                 game.Hold(3599);
                 Assert.Equal(1, game.Get<int>("minute"));
                 Assert.Equal(0, game.Get<int>("seconds"));

@@ -144,6 +144,10 @@ namespace nightofthefred.Tests
             using (TestGame game = new TestGame(folder))
             {
                 game.RunOneFrame();
+                for (int i = 0; i < 10 && !game.Get<bool>("loadGame"); i++)
+                {
+                    game.Tick();
+                }
                 for (int i = 0; i < 1000 && game.State != 11; i++)
                 {
                     game.Step();

@@ -105,6 +105,10 @@ namespace nightofthefred.Tests
         public TestGame ToMainMenu()
         {
             RunOneFrame();
+            for (int i = 0; i < 10 && !Get<bool>("loadGame"); i++)
+            {
+                Tick();
+            }
             for (int i = 0; i < 1000 && State != 11; i++)
             {
                 Step();

@@ -49,10 +49,6 @@ namespace nightofthefred
             pads = states;
             Player1.gamePad = pads[(int)Player1.PlayerNumber];
             Player2.gamePad = pads[(int)Player2.PlayerNumber];
-            if (music == false)
-            {
-                Song1Instance.Stop();
-            }
 
             if (waitLoad > 0)
             {
@@ -84,10 +80,8 @@ namespace nightofthefred
                         waitLoad = 0;
                     }
                 }
-                return;
             }
-
-            if (gameState == 10)
+            else if (gameState == 10)
             {
                 // The logo fades in to full brightness, holds for a second, then the start screen
                 // fades in the same way.
@@ -207,6 +201,12 @@ namespace nightofthefred
             else if (gameState == 0)
             {
                 UpdateRound(gameTime, keys);
+            }
+
+            // Starting or resetting a round plays Song1; with music off it stops at once.
+            if (music == false)
+            {
+                Song1Instance.Stop();
             }
         }
 

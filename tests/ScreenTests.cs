@@ -9,7 +9,7 @@ namespace nightofthefred.Tests
     public class ScreenTests
     {
         [Fact]
-        public void MainMenuOpensEachScreenAndBComesBack()
+        public void MainMenuOpensEachScreenAndBComesBackAndTheLastEntryExits()
         {
             using (TestGame game = new TestGame().ToMainMenu())
             {
@@ -29,6 +29,11 @@ namespace nightofthefred.Tests
                 game.Hold(12);
                 game.Step(Buttons.DPadDown);
                 Assert.Equal(1, game.Get<Menu>("Mainmenu").currentSelection);
+                game.Hold(12);
+                game.Step(Buttons.DPadUp);
+                game.Hold(20);
+                game.Press(Buttons.A);
+                Assert.True(game.Exited);
             }
         }
 

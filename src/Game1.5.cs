@@ -159,10 +159,7 @@ namespace nightofthefred
                 }
                 if (Pressed(Input.Buttons.A))
                 {
-                    RemoveEverything();
-                    CurrentWave = 1;
-                    betweenWave = true;
-                    waveTimer = 0;
+                    StartRound();
                     gameState = 0;
                 }
                 else if (Pressed(Input.Buttons.B))
@@ -234,10 +231,7 @@ namespace nightofthefred
                             pause = false;
                             break;
                         case 2:
-                            RemoveEverything();
-                            CurrentWave = 1;
-                            betweenWave = true;
-                            waveTimer = 0;
+                            StartRound();
                             pause = false;
                             break;
                         case 3:
@@ -403,6 +397,15 @@ namespace nightofthefred
                 player.MeleeWeaponN = north;
                 player.MeleeWeaponS = south;
             }
+        }
+
+        /// <summary>A fresh round from wave 1, counting down before A begins it.</summary>
+        void StartRound()
+        {
+            RemoveEverything();
+            CurrentWave = 1;
+            betweenWave = true;
+            waveTimer = 0;
         }
 
         /// <summary>The pause menu's way back to the main menu: the end screen's reset.</summary>

@@ -27,9 +27,9 @@ namespace nightofthefred
             {
                 int random = 0;
                   Random generate = new Random();
-                  // Next(10) returns 0 to 9, so values 0, 1 and 2 all pick the first message, a 3
-                  // in 10 chance.
-                  random = generate.Next(10);
+                  // Next(11) returns 0 to 10, so values 0, 1 and 2 all pick the first message, a 3
+                  // in 11 chance.
+                  random = generate.Next(11);
                   // A new message is only picked while waitLoad is below 3. After that, text keeps
                   // the last pick and stays still instead of changing every frame.
                   if (waitLoad < 3)
@@ -90,6 +90,7 @@ namespace nightofthefred
               // drawn in that case.
               spriteBatch13.DrawString(font13, text ?? "", new Vector2(100f, 500f), Color.White);
               spriteBatch13.End();
+              spriteBatch13.Dispose();
             }
             // This is a second batch for the same loading state. Because it runs after the first
             // batch ends, the percentage always draws on top of the loading image.
@@ -121,6 +122,7 @@ namespace nightofthefred
                 }
 
                 spriteBatch13.End();
+                spriteBatch13.Dispose();
             }
             if (loadGame)
             {
@@ -1072,9 +1074,13 @@ namespace nightofthefred
 
                     if (tankRound == true)
                     {
-                        // The tank wave timer advances here in Draw, once per drawn frame. The
-                        // 120-second limit therefore counts frames divided by 60.
-                        tankWaveTimer += 1;
+                        // The tank wave timer advances here in Draw, once per drawn frame while
+                        // the game is not paused. The 120-second limit therefore counts frames
+                        // divided by 60.
+                        if (pause == false)
+                        {
+                            tankWaveTimer += 1;
+                        }
                         int timeRemain = 120 - tankWaveTimer / 60;
                         spriteBatch.DrawString(font1, "Time Remaining: " + timeRemain, new Vector2(600, 50), Color.White);
 
@@ -1313,7 +1319,7 @@ namespace nightofthefred
 
                     string accuracyT = "";
                     // Accuracy is shown rounded up to the next multiple of ten. For example, 34
-                    // shows "40%". At 100 or more accuracyT stays empty.
+                    // shows "40%", and 90 to 100 shows "100%". Above 100 accuracyT stays empty.
                     if (accuracy2 < 10)
                     {
                         accuracyT = "10";
@@ -1350,7 +1356,7 @@ namespace nightofthefred
                     {
                         accuracyT = "90";
                     }
-                    else if (accuracy2 < 100)
+                    else if (accuracy2 <= 100)
                     {
                         accuracyT = "100";
                     }
@@ -1564,6 +1570,7 @@ namespace nightofthefred
             // everything drawn above.
             if (assignGamepad == false)
             {
+                spriteBatch.Dispose();
                 spriteBatch = new SpriteBatch(GraphicsDevice);
                 SpriteFont FontU = base.Content.Load<SpriteFont>("font1");
                 spriteBatch.Begin();

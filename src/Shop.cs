@@ -3511,7 +3511,7 @@ namespace nightofthefred
                                     Pistol9.alpha -= 20;
                                 }
                             }
-                            if (Pistol9.Position.Y > 30 && Pistol9.Position.Y < 640 && Pistol9.alpha < 190)
+                            if (Pistol9.Position.Y > 30 && Pistol9.Position.Y < 640 && Pistol9.alpha < 150)
                             {
                                 Pistol9.alpha += 20;
                             }

@@ -237,7 +237,9 @@ namespace nightofthefred
         /// <summary>The ground, splats, shadows and vending machines.</summary>
         void Load()
         {
-            // A new batch, so a reset run from inside Draw leaves the one that frame began.
+            // A new batch, so a reset run from inside Draw leaves the one that frame began; the
+            // old one is disposed, as Draw does when it replaces it.
+            spriteBatch.Dispose();
             spriteBatch = new SpriteBatch(GraphicsDevice);
             Grass = myManager.Load<Texture2D>("Grass");
             Dirt = myManager.Load<Texture2D>("Dirt");

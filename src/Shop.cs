@@ -68,8 +68,6 @@ namespace nightofthefred
         public bool BuyBrick, BuyFlame, BuyDeagle, BuySilenced, BuyGlock, BuyMagnum, BuyRevolver, BuyRAF, BuyLazer, BuyTiny, BuySnipe, BuyAK, BuyM16, BuyFamas, BuyScar, BuyM1, BuyPulse, BuyAuto, BuyCane, BuyBeast, BuyLazerS, BuyNormS, BuyRanger, BuySpaz, BuySawn, BuyMP40, BuyMP5, BuyLazerSub, BuyP90, BuySkorp, BuyUzi, BuyBarret, BuyIntervention, BuyCannon, BuySnipersmg, BuyLazersniper, BuyGatling, BuyGatlingShotty, BuyRocket, BuyJavalin, BuyBeastR, BuyFlak, BuyBigCannon, BuyLmgClip, BuyLmgNorm, BuyLmgLazer, BuyRazor, BuyPir, BuyHarpoon, BuyCross, BuyToast, BuyNerf, BuyRay, BuyWater, BuyAcid, BuyHyper, BuyRain, BuyGolf, BuyAxe, BuyCricket, closeShop; //Wish This was shorter :(
         #endregion
 
-        Game1 game1;
-
         public Shop()
         {
         }
@@ -186,29 +184,25 @@ namespace nightofthefred
             // on.
             thumbstickPosition.Normalize();
 
-            double elapsed = gametime.ElapsedGameTime.TotalSeconds;
-
-            // The four names do not match stick directions. up is X (stick right) and down is Y
-            // (stick up). Line 174 flips X in place, so left is -X (stick left), and right is -Y
-            // (stick down). So up moves focus to the tiles, left moves it back to the menu, down
-            // scrolls up and right scrolls down.
-            float up = thumbstickPosition.X;
-            float down = thumbstickPosition.Y;
+            // Stick right moves focus to the tiles, stick left moves it back to the menu, and
+            // stick up and down scroll.
+            float stickRight = thumbstickPosition.X;
+            float stickUp = thumbstickPosition.Y;
             // The compound assignment changes thumbstickPosition.X as well, but the vector is not
             // read again after these four lines.
-            float left = thumbstickPosition.X *= -1;
-            float right = thumbstickPosition.Y *= -1;
+            float stickLeft = thumbstickPosition.X *= -1;
+            float stickDown = thumbstickPosition.Y *= -1;
 
             // While the confirm dialog is open, the stick and D-pad must not move focus, or the
             // dialog would be left up over a list it no longer belongs to.
             if (!displaySure)
             {
-                if (up > down && up > right && up > left)
+                if (stickRight > stickUp && stickRight > stickDown && stickRight > stickLeft)
                 {
                     onSide = false;
                     playDing = true;
                 }
-                if (left > down && left > right && left > up)
+                if (stickLeft > stickUp && stickLeft > stickDown && stickLeft > stickRight)
                 {
                     onSide = true;
                 }
@@ -243,10 +237,10 @@ namespace nightofthefred
 
                 
 
-                // Scroll the menu up with stick-up (the "down" value) or D-pad up. Each step is 48
+                // Scroll the menu up with the stick or D-pad up. Each step is 48
                 // pixels and one category, so the cursor y stays at 60 + 48 × (catagory − 1). For
                 // example, catagory 11 gives 60 + 480 = 540.
-                if ((down > right && down > up && down > left) || (gamepad.DPad.Up == ButtonState.Pressed))
+                if ((stickUp > stickDown && stickUp > stickRight && stickUp > stickLeft) || (gamepad.DPad.Up == ButtonState.Pressed))
                 {
                     if (upTimer > 10)
                     {
@@ -264,9 +258,9 @@ namespace nightofthefred
                         selectionPosition.Y = 540;
                     }
                 }
-                // Scroll the menu down with stick-down (the "right" value) or D-pad down. A step
+                // Scroll the menu down with the stick or D-pad down. A step
                 // past Exit wraps to Pistols at y 60.
-                if ((right > down && right > up && right > left) || (gamepad.DPad.Down == ButtonState.Pressed))
+                if ((stickDown > stickUp && stickDown > stickRight && stickDown > stickLeft) || (gamepad.DPad.Down == ButtonState.Pressed))
                 {
                     if (downTimer > 10)
                     {
@@ -989,11 +983,11 @@ namespace nightofthefred
                         // gives the list a brief stop on each weapon instead of sliding past it.
                         if (!wait)
                         {
-                            #region down keyboard (D) and (D-Pad)
+                            #region down keyboard (S) and (D-Pad)
                             // Scroll down moves every tile up by 10 pixels, but only while the
                             // last tile is still below y 110. This keeps the last weapon from
                             // scrolling past the band at about y 95 to 115.
-                            if (((keyState.IsKeyDown(Keys.S) && LMG3.Position.Y > 110)) || (right > down && right > up && right > left && LMG3.Position.Y > 110) || (gamepad.DPad.Down == ButtonState.Pressed && LMG3.Position.Y > 110))
+                            if (((keyState.IsKeyDown(Keys.S) && LMG3.Position.Y > 110)) || (stickDown > stickUp && stickDown > stickRight && stickDown > stickLeft && LMG3.Position.Y > 110) || (gamepad.DPad.Down == ButtonState.Pressed && LMG3.Position.Y > 110))
                             {
                                 playDing = true;
 
@@ -1004,7 +998,7 @@ namespace nightofthefred
                             #endregion
 
                             #region up keyboard (W) and (D-pad)
-                            else if (((keyState.IsKeyDown(Keys.W) && LMG1.Position.Y < 105)) || (down > right && down > up && down > left && LMG1.Position.Y < 105) || (gamepad.DPad.Up == ButtonState.Pressed && LMG1.Position.Y < 105))
+                            else if (((keyState.IsKeyDown(Keys.W) && LMG1.Position.Y < 105)) || (stickUp > stickDown && stickUp > stickRight && stickUp > stickLeft && LMG1.Position.Y < 105) || (gamepad.DPad.Up == ButtonState.Pressed && LMG1.Position.Y < 105))
                             {
                                 playDing = true;
 
@@ -1164,8 +1158,8 @@ namespace nightofthefred
 
                         if (!wait)
                         {
-                            #region down keyboard (D) and (D-Pad)
-                            if (((keyState.IsKeyDown(Keys.S) && Melee3.Position.Y > 110)) || (right > down && right > up && right > left && Melee3.Position.Y > 110) || (gamepad.DPad.Down == ButtonState.Pressed && Melee3.Position.Y > 110))
+                            #region down keyboard (S) and (D-Pad)
+                            if (((keyState.IsKeyDown(Keys.S) && Melee3.Position.Y > 110)) || (stickDown > stickUp && stickDown > stickRight && stickDown > stickLeft && Melee3.Position.Y > 110) || (gamepad.DPad.Down == ButtonState.Pressed && Melee3.Position.Y > 110))
                             {
                                 playDing = true;
 
@@ -1176,7 +1170,7 @@ namespace nightofthefred
                             #endregion
 
                             #region up keyboard (W) and (D-pad)
-                            else if (((keyState.IsKeyDown(Keys.W) && Melee1.Position.Y < 105)) || (down > right && down > up && down > left && Melee1.Position.Y < 105) || (gamepad.DPad.Up == ButtonState.Pressed && Melee1.Position.Y < 105))
+                            else if (((keyState.IsKeyDown(Keys.W) && Melee1.Position.Y < 105)) || (stickUp > stickDown && stickUp > stickRight && stickUp > stickLeft && Melee1.Position.Y < 105) || (gamepad.DPad.Up == ButtonState.Pressed && Melee1.Position.Y < 105))
                             {
                                 playDing = true;
 
@@ -1323,8 +1317,8 @@ namespace nightofthefred
 
                         if (!wait)
                         {
-                            #region down keyboard (D) and (D-Pad)
-                            if (((keyState.IsKeyDown(Keys.S) && Wonderful5.Position.Y > 110)) || (right > down && right > up && right > left && Wonderful5.Position.Y > 110) || (gamepad.DPad.Down == ButtonState.Pressed && Wonderful5.Position.Y > 110))
+                            #region down keyboard (S) and (D-Pad)
+                            if (((keyState.IsKeyDown(Keys.S) && Wonderful5.Position.Y > 110)) || (stickDown > stickUp && stickDown > stickRight && stickDown > stickLeft && Wonderful5.Position.Y > 110) || (gamepad.DPad.Down == ButtonState.Pressed && Wonderful5.Position.Y > 110))
                             {
                                 playDing = true;
 
@@ -1337,7 +1331,7 @@ namespace nightofthefred
                             #endregion
 
                             #region up keyboard (W) and (D-pad)
-                            else if (((keyState.IsKeyDown(Keys.W) && Wonderful1.Position.Y < 105)) || (down > right && down > up && down > left && Wonderful1.Position.Y < 105) || (gamepad.DPad.Up == ButtonState.Pressed && Wonderful1.Position.Y < 105))
+                            else if (((keyState.IsKeyDown(Keys.W) && Wonderful1.Position.Y < 105)) || (stickUp > stickDown && stickUp > stickRight && stickUp > stickLeft && Wonderful1.Position.Y < 105) || (gamepad.DPad.Up == ButtonState.Pressed && Wonderful1.Position.Y < 105))
                             {
                                 playDing = true;
 
@@ -1544,8 +1538,8 @@ namespace nightofthefred
 
                         if (!wait)
                         {
-                            #region down keyboard (D) and (D-Pad)
-                            if (((keyState.IsKeyDown(Keys.S) && Wierd8.Position.Y > 110)) || (right > down && right > up && right > left && Wierd8.Position.Y > 110) || (gamepad.DPad.Down == ButtonState.Pressed && Wierd8.Position.Y > 110))
+                            #region down keyboard (S) and (D-Pad)
+                            if (((keyState.IsKeyDown(Keys.S) && Wierd8.Position.Y > 110)) || (stickDown > stickUp && stickDown > stickRight && stickDown > stickLeft && Wierd8.Position.Y > 110) || (gamepad.DPad.Down == ButtonState.Pressed && Wierd8.Position.Y > 110))
                             {
                                 playDing = true;
 
@@ -1561,7 +1555,7 @@ namespace nightofthefred
                             #endregion
 
                             #region up keyboard (W) and (D-pad)
-                            else if (((keyState.IsKeyDown(Keys.W) && Wierd1.Position.Y < 105)) || (down > right && down > up && down > left && Wierd1.Position.Y < 105) || (gamepad.DPad.Up == ButtonState.Pressed && Wierd1.Position.Y < 105))
+                            else if (((keyState.IsKeyDown(Keys.W) && Wierd1.Position.Y < 105)) || (stickUp > stickDown && stickUp > stickRight && stickUp > stickLeft && Wierd1.Position.Y < 105) || (gamepad.DPad.Up == ButtonState.Pressed && Wierd1.Position.Y < 105))
                             {
                                 playDing = true;
 
@@ -1859,8 +1853,8 @@ namespace nightofthefred
 
                         if (!wait)
                         {
-                            #region down keyboard (D) and (D-Pad)
-                            if (((keyState.IsKeyDown(Keys.S) && Heavy7.Position.Y > 110)) || (right > down && right > up && right > left && Heavy7.Position.Y > 110) || (gamepad.DPad.Down == ButtonState.Pressed && Heavy7.Position.Y > 110))
+                            #region down keyboard (S) and (D-Pad)
+                            if (((keyState.IsKeyDown(Keys.S) && Heavy7.Position.Y > 110)) || (stickDown > stickUp && stickDown > stickRight && stickDown > stickLeft && Heavy7.Position.Y > 110) || (gamepad.DPad.Down == ButtonState.Pressed && Heavy7.Position.Y > 110))
                             {
                                 playDing = true;
 
@@ -1875,7 +1869,7 @@ namespace nightofthefred
                             #endregion
 
                             #region up keyboard (W) and (D-pad)
-                            else if (((keyState.IsKeyDown(Keys.W) && Heavy1.Position.Y < 105)) || (down > right && down > up && down > left && Heavy1.Position.Y < 105) || (gamepad.DPad.Up == ButtonState.Pressed && Heavy1.Position.Y < 105))
+                            else if (((keyState.IsKeyDown(Keys.W) && Heavy1.Position.Y < 105)) || (stickUp > stickDown && stickUp > stickRight && stickUp > stickLeft && Heavy1.Position.Y < 105) || (gamepad.DPad.Up == ButtonState.Pressed && Heavy1.Position.Y < 105))
                             {
                                 playDing = true;
 
@@ -2142,8 +2136,8 @@ namespace nightofthefred
 
                         if (!wait)
                         {
-                            #region down keyboard (D) and (D-Pad)
-                            if (((keyState.IsKeyDown(Keys.S) && Sniper5.Position.Y > 110)) || (right > down && right > up && right > left && Sniper5.Position.Y > 110) || (gamepad.DPad.Down == ButtonState.Pressed && Sniper5.Position.Y > 110))
+                            #region down keyboard (S) and (D-Pad)
+                            if (((keyState.IsKeyDown(Keys.S) && Sniper5.Position.Y > 110)) || (stickDown > stickUp && stickDown > stickRight && stickDown > stickLeft && Sniper5.Position.Y > 110) || (gamepad.DPad.Down == ButtonState.Pressed && Sniper5.Position.Y > 110))
                             {
                                 playDing = true;
 
@@ -2156,7 +2150,7 @@ namespace nightofthefred
                             #endregion
 
                             #region up keyboard (W) and (D-pad)
-                            else if (((keyState.IsKeyDown(Keys.W) && Sniper1.Position.Y < 105)) || (down > right && down > up && down > left && Sniper1.Position.Y < 105) || (gamepad.DPad.Up == ButtonState.Pressed && Sniper1.Position.Y < 105))
+                            else if (((keyState.IsKeyDown(Keys.W) && Sniper1.Position.Y < 105)) || (stickUp > stickDown && stickUp > stickRight && stickUp > stickLeft && Sniper1.Position.Y < 105) || (gamepad.DPad.Up == ButtonState.Pressed && Sniper1.Position.Y < 105))
                             {
                                 playDing = true;
 
@@ -2364,8 +2358,8 @@ namespace nightofthefred
 
                         if (!wait)
                         {
-                            #region down keyboard (D) and (D-Pad)
-                            if (((keyState.IsKeyDown(Keys.S) && SMG6.Position.Y > 110)) || (right > down && right > up && right > left && SMG6.Position.Y > 110) || (gamepad.DPad.Down == ButtonState.Pressed && SMG6.Position.Y > 110))
+                            #region down keyboard (S) and (D-Pad)
+                            if (((keyState.IsKeyDown(Keys.S) && SMG6.Position.Y > 110)) || (stickDown > stickUp && stickDown > stickRight && stickDown > stickLeft && SMG6.Position.Y > 110) || (gamepad.DPad.Down == ButtonState.Pressed && SMG6.Position.Y > 110))
                             {
                                 playDing = true;
 
@@ -2379,7 +2373,7 @@ namespace nightofthefred
                             #endregion
 
                             #region up keyboard (W) and (D-pad)
-                            else if (((keyState.IsKeyDown(Keys.W) && SMG1.Position.Y < 105)) || (down > right && down > up && down > left && SMG1.Position.Y < 105) || (gamepad.DPad.Up == ButtonState.Pressed && SMG1.Position.Y < 105))
+                            else if (((keyState.IsKeyDown(Keys.W) && SMG1.Position.Y < 105)) || (stickUp > stickDown && stickUp > stickRight && stickUp > stickLeft && SMG1.Position.Y < 105) || (gamepad.DPad.Up == ButtonState.Pressed && SMG1.Position.Y < 105))
                             {
                                 playDing = true;
 
@@ -2616,8 +2610,8 @@ namespace nightofthefred
 
                         if (!wait)
                         {
-                            #region down keyboard (D) and (D-Pad)
-                            if (((keyState.IsKeyDown(Keys.S) && Shotgun8.Position.Y > 110)) || (right > down && right > up && right > left && Shotgun8.Position.Y > 110) || (gamepad.DPad.Down == ButtonState.Pressed && Shotgun8.Position.Y > 110))
+                            #region down keyboard (S) and (D-Pad)
+                            if (((keyState.IsKeyDown(Keys.S) && Shotgun8.Position.Y > 110)) || (stickDown > stickUp && stickDown > stickRight && stickDown > stickLeft && Shotgun8.Position.Y > 110) || (gamepad.DPad.Down == ButtonState.Pressed && Shotgun8.Position.Y > 110))
                             {
                                 playDing = true;
 
@@ -2633,7 +2627,7 @@ namespace nightofthefred
                             #endregion
 
                             #region up keyboard (W) and (D-pad)
-                            else if (((keyState.IsKeyDown(Keys.W) && Shotgun1.Position.Y < 105)) || (down > right && down > up && down > left && Shotgun1.Position.Y < 105) || (gamepad.DPad.Up == ButtonState.Pressed && Shotgun1.Position.Y < 105))
+                            else if (((keyState.IsKeyDown(Keys.W) && Shotgun1.Position.Y < 105)) || (stickUp > stickDown && stickUp > stickRight && stickUp > stickLeft && Shotgun1.Position.Y < 105) || (gamepad.DPad.Up == ButtonState.Pressed && Shotgun1.Position.Y < 105))
                             {
                                 playDing = true;
 
@@ -2930,8 +2924,8 @@ namespace nightofthefred
 
                         if (!wait)
                         {
-                            #region down keyboard (D) and (D-Pad)
-                            if (((keyState.IsKeyDown(Keys.S) && Assault6.Position.Y > 110)) || (right > down && right > up && right > left && Assault6.Position.Y > 110) || (gamepad.DPad.Down == ButtonState.Pressed && Assault6.Position.Y > 110))
+                            #region down keyboard (S) and (D-Pad)
+                            if (((keyState.IsKeyDown(Keys.S) && Assault6.Position.Y > 110)) || (stickDown > stickUp && stickDown > stickRight && stickDown > stickLeft && Assault6.Position.Y > 110) || (gamepad.DPad.Down == ButtonState.Pressed && Assault6.Position.Y > 110))
                             {
                                 playDing = true;
 
@@ -2945,7 +2939,7 @@ namespace nightofthefred
                             #endregion
 
                             #region up keyboard (W) and (D-pad)
-                            else if (((keyState.IsKeyDown(Keys.W) && Assault1.Position.Y < 105)) || (down > right && down > up && down > left && Assault1.Position.Y < 105) || (gamepad.DPad.Up == ButtonState.Pressed && Assault1.Position.Y < 105))
+                            else if (((keyState.IsKeyDown(Keys.W) && Assault1.Position.Y < 105)) || (stickUp > stickDown && stickUp > stickRight && stickUp > stickLeft && Assault1.Position.Y < 105) || (gamepad.DPad.Up == ButtonState.Pressed && Assault1.Position.Y < 105))
                             {
                                 playDing = true;
 
@@ -3184,8 +3178,8 @@ namespace nightofthefred
                             if (!wait)
                             {
                                 
-                                #region down keyboard (D) and (D-Pad)
-                                if (((keyState.IsKeyDown(Keys.S) && Pistol9.Position.Y > 110)) || (right > down && right > up && right > left && Pistol9.Position.Y > 110) || (gamepad.DPad.Down == ButtonState.Pressed && Pistol9.Position.Y > 110))
+                                #region down keyboard (S) and (D-Pad)
+                                if (((keyState.IsKeyDown(Keys.S) && Pistol9.Position.Y > 110)) || (stickDown > stickUp && stickDown > stickRight && stickDown > stickLeft && Pistol9.Position.Y > 110) || (gamepad.DPad.Down == ButtonState.Pressed && Pistol9.Position.Y > 110))
                                 {
                                     playDing = true;
 
@@ -3202,7 +3196,7 @@ namespace nightofthefred
                                 #endregion
 
                                 #region up keyboard (W) and (D-pad)
-                                else if (((keyState.IsKeyDown(Keys.W) && Pistol1.Position.Y < 105)) || (down > right && down > up && down > left && Pistol1.Position.Y < 105) || (gamepad.DPad.Up == ButtonState.Pressed && Pistol1.Position.Y < 105))
+                                else if (((keyState.IsKeyDown(Keys.W) && Pistol1.Position.Y < 105)) || (stickUp > stickDown && stickUp > stickRight && stickUp > stickLeft && Pistol1.Position.Y < 105) || (gamepad.DPad.Up == ButtonState.Pressed && Pistol1.Position.Y < 105))
                                 {
                                     playDing = true;
 

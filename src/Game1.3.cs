@@ -79,50 +79,50 @@ namespace nightofthefred
               // This screen builds its own SpriteBatch and loads the font and texture on every
               // frame, so it does not depend on the shared spriteBatch or on loaded content
               // fields.
-              SpriteBatch spriteBatch13 = new SpriteBatch(GraphicsDevice);
-              SpriteFont font13 = base.Content.Load<SpriteFont>("font1");
-              spriteBatch13.Begin();
-              Texture2D LoadingScreen = base.Content.Load<Texture2D>("LoadingScreen");
-              spriteBatch13.Draw(LoadingScreen, new Vector2(0f, 0f), Color.White);
-              spriteBatch13.DrawString(font13, "LOADING", new Vector2(100f, 400f), Color.White);
-              spriteBatch13.DrawString(font13, "This may take a few seconds... or possibly a lot of seconds", new Vector2(100f, 450f), Color.White);
+              SpriteBatch loadingBatch = new SpriteBatch(GraphicsDevice);
+              SpriteFont loadingFont = Content.Load<SpriteFont>("font1");
+              loadingBatch.Begin();
+              Texture2D LoadingScreen = Content.Load<Texture2D>("LoadingScreen");
+              loadingBatch.Draw(LoadingScreen, new Vector2(0f, 0f), Color.White);
+              loadingBatch.DrawString(loadingFont, "LOADING", new Vector2(100f, 400f), Color.White);
+              loadingBatch.DrawString(loadingFont, "This may take a few seconds... or possibly a lot of seconds", new Vector2(100f, 450f), Color.White);
               // text can still be null if no message has been picked yet, so an empty string is
               // drawn in that case.
-              spriteBatch13.DrawString(font13, text ?? "", new Vector2(100f, 500f), Color.White);
-              spriteBatch13.End();
-              spriteBatch13.Dispose();
+              loadingBatch.DrawString(loadingFont, text ?? "", new Vector2(100f, 500f), Color.White);
+              loadingBatch.End();
+              loadingBatch.Dispose();
             }
             // This is a second batch for the same loading state. Because it runs after the first
             // batch ends, the percentage always draws on top of the loading image.
             if (waitLoad > 0)
             {
-                SpriteBatch spriteBatch13 = new SpriteBatch(GraphicsDevice);
-                SpriteFont font13 = base.Content.Load<SpriteFont>("font1");
-                spriteBatch13.Begin();
+                SpriteBatch loadingBatch = new SpriteBatch(GraphicsDevice);
+                SpriteFont loadingFont = Content.Load<SpriteFont>("font1");
+                loadingBatch.Begin();
 
                 // The flags are checked from the most advanced down: almostDone beats NewText2,
                 // which beats NewText. Only one percentage is shown even when several flags are
                 // set.
                 if(almostDone)
                 {
-                    spriteBatch13.DrawString(font13, "90%", new Vector2(100f, 600f), Color.Green);
+                    loadingBatch.DrawString(loadingFont, "90%", new Vector2(100f, 600f), Color.Green);
                 }
                 if (NewText2 && !almostDone)
                 {
-                    spriteBatch13.DrawString(font13, "75%", new Vector2(100f, 600f), Color.Yellow);
+                    loadingBatch.DrawString(loadingFont, "75%", new Vector2(100f, 600f), Color.Yellow);
                 }
                 if (NewText && !almostDone && !NewText2)
                 {
-                    spriteBatch13.DrawString(font13, "50%", new Vector2(100f, 600f), Color.Yellow);
+                    loadingBatch.DrawString(loadingFont, "50%", new Vector2(100f, 600f), Color.Yellow);
                 }
                 // 10% is the fallback when none of the three progress flags is set yet.
                 if (!NewText && !almostDone && !NewText2)
                 {
-                    spriteBatch13.DrawString(font13, "10%", new Vector2(100f, 600f), Color.DarkRed);
+                    loadingBatch.DrawString(loadingFont, "10%", new Vector2(100f, 600f), Color.DarkRed);
                 }
 
-                spriteBatch13.End();
-                spriteBatch13.Dispose();
+                loadingBatch.End();
+                loadingBatch.Dispose();
             }
             if (loadGame)
             {
@@ -835,9 +835,9 @@ namespace nightofthefred
                                 // above 255. So rainbow bullets never get darker than 100 in any
                                 // channel.
                                 int ranRed = random.Next(255) + 100;
-                                int ranBlue = random.Next(255) + 100;
                                 int ranGreen = random.Next(255) + 100;
-                                spriteBatch.Draw(bullet.Avatar, bullet.Position, null, new Color(ranRed, ranBlue, ranGreen), bullet.Rotation, new Vector2(bullet.Avatar.Width / 2, bullet.Avatar.Height / 2), 1f, SpriteEffects.FlipHorizontally, bullet.Position.Y + 50);
+                                int ranBlue = random.Next(255) + 100;
+                                spriteBatch.Draw(bullet.Avatar, bullet.Position, null, new Color(ranRed, ranGreen, ranBlue), bullet.Rotation, new Vector2(bullet.Avatar.Width / 2, bullet.Avatar.Height / 2), 1f, SpriteEffects.FlipHorizontally, bullet.Position.Y + 50);
                             }
                         }
                     }
@@ -1308,9 +1308,8 @@ namespace nightofthefred
                 // is rebuilt every frame while this holds.
                 if (Player1.Health <= 0 && Player2.Health <= 0 || CurrentWave >= 50 || (Player1.Health <= 0 && isCoop == false))
                 {
-                    // The literal 0 converts to PlayerIndex.One, so vibration is stopped on all
-                    // four pads.
-                    GamePad.SetVibration(0, 0, 0);
+                    // Vibration is stopped on all four pads.
+                    GamePad.SetVibration(PlayerIndex.One, 0, 0);
                     GamePad.SetVibration(PlayerIndex.Two, 0, 0);
                     GamePad.SetVibration(PlayerIndex.Three, 0, 0);
                     GamePad.SetVibration(PlayerIndex.Four, 0, 0);
@@ -1419,14 +1418,13 @@ namespace nightofthefred
                     endGameTimer += 1;
 
                     Vector2 distance = Player1.gamePad.ThumbSticks.Left;
-                    ButtonState RStickButton = Player1.gamePad.Buttons.A;
+                    ButtonState aButton = Player1.gamePad.Buttons.A;
 
-                    // xNeg is the stick's Y axis, where up is positive. The *= also negates
-                    // distance itself, but only these four locals are read afterwards. The stick
-                    // must point mostly up or mostly down for a move to count.
-                    float yNeg = distance.X, xNeg = distance.Y, xNegative = distance.X *= -1, yNegative = distance.Y *= -1;
+                    // The *= also negates distance itself, but only these four locals are read
+                    // afterwards. The stick must point mostly up or mostly down for a move to count.
+                    float stickRight = distance.X, stickUp = distance.Y, stickLeft = distance.X *= -1, stickDown = distance.Y *= -1;
 
-                    if (xNeg > yNeg && xNeg > xNegative && xNeg > yNegative)
+                    if (stickUp > stickRight && stickUp > stickLeft && stickUp > stickDown)
                     {
                         if (endGameTimer > 15)
                         {
@@ -1442,7 +1440,7 @@ namespace nightofthefred
                     }
 
 
-                    if (yNegative > xNeg && yNegative > yNeg && yNegative > xNegative)
+                    if (stickDown > stickUp && stickDown > stickRight && stickDown > stickLeft)
                     {
                         if (endGameTimer > 15)
                         {
@@ -1461,7 +1459,7 @@ namespace nightofthefred
                         spriteBatch.Draw(Pointer, new Vector2(540, 500), Color.White);
                         // A is read every frame with no edge detection, so holding it keeps firing
                         // the chosen action.
-                        if (RStickButton == ButtonState.Pressed)
+                        if (aButton == ButtonState.Pressed)
                         {
                             // The first option opens the pause menu as if entry 2 had been
                             // confirmed there.
@@ -1474,7 +1472,7 @@ namespace nightofthefred
                     else if (endGamePointer == 1)
                     {
                         spriteBatch.Draw(Pointer, new Vector2(590, 536), Color.White);
-                        if (RStickButton == ButtonState.Pressed)
+                        if (aButton == ButtonState.Pressed)
                         {
                             // Options 1 and 2 run the same reset: music is stopped, the world is
                             // cleared, control returns to the main menu at its first entry, and
@@ -1518,7 +1516,7 @@ namespace nightofthefred
                     else if (endGamePointer == 2)
                     {
                         spriteBatch.Draw(Pointer, new Vector2(820, 570), Color.White);
-                        if (RStickButton == ButtonState.Pressed)
+                        if (aButton == ButtonState.Pressed)
                         {
                             CurrentWave = 1;
                             betweenWave = true;
@@ -1572,7 +1570,7 @@ namespace nightofthefred
             {
                 spriteBatch.Dispose();
                 spriteBatch = new SpriteBatch(GraphicsDevice);
-                SpriteFont FontU = base.Content.Load<SpriteFont>("font1");
+                SpriteFont FontU = Content.Load<SpriteFont>("font1");
                 spriteBatch.Begin();
                 spriteBatch.DrawString(FontU, "PlayerNumber: " + Player1.PlayerNumber, new Vector2(100f, 100f), Color.White);
                 spriteBatch.End();

@@ -69,7 +69,7 @@ namespace nightofthefred
 
             // GamerServicesComponent must be added before base.Initialize(), which initializes
             // every registered component; adding it later leaves gamer services unstarted.
-            this.Components.Add(new Microsoft.Xna.Framework.GamerServices.GamerServicesComponent(this));
+            Components.Add(new GamerServicesComponent(this));
             musicPlayer = new Music();
             musicPlayer2 = new Music();
             healthR = new List<HealthR>();
